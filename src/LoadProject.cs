@@ -74,13 +74,13 @@ namespace RalneZa
                         }
                         break;
                     case "FeatureEnabled":
-                        // Only the exact lowercase text "true" sets the flag; anything else,
-                        // including "True", clears it.
-                        if (element.InnerText.Equals("true")) projectProperties.FeatureEnabled = true;
+                        // "true" in any case sets the flag, so the "True" that SaveProject writes
+                        // reads back; anything else clears it.
+                        if (element.InnerText.Equals("true", StringComparison.OrdinalIgnoreCase)) projectProperties.FeatureEnabled = true;
                         else projectProperties.FeatureEnabled = false;
                         break;
                     case "ProductNameAsFeature":
-                        if (element.InnerText.Equals("true")) projectProperties.ProductNameAsFeature = true;
+                        if (element.InnerText.Equals("true", StringComparison.OrdinalIgnoreCase)) projectProperties.ProductNameAsFeature = true;
                         else projectProperties.ProductNameAsFeature = false;
                         break;
                 }
