@@ -221,8 +221,9 @@ namespace RalneZa
                 }
             }
 
-            if ((this.treeViewApplicationDir.SelectedNode != null)
-                && (((ApplicationDirectoryNode)this.treeViewApplicationDir.SelectedNode).Type == ApplicationDirNodeType.Directory))
+            // Only one of the two blocks runs, as focusing the tree above may select its first
+            // node. With a file selected, the chosen files go to the root.
+            else
             {
                 OpenFileDialog fileOpen = new OpenFileDialog();
                 fileOpen.Multiselect = true;
@@ -472,6 +473,8 @@ namespace RalneZa
                     }
                 }
             }
+
+            apFeature.Dispose();
         }
 
         /// <summary>

@@ -158,19 +158,20 @@ namespace RalneZa
         }
 
         /// <summary>
-        /// Only top-level features are added to the properties' feature list; nested ones exist
-        /// only as tree nodes. Files that name a nested feature therefore fail validation.
+        /// Every feature, nested ones too, is added to the properties' feature list, so files may
+        /// name any of them.
         /// </summary>
         private TreeView CreateFeatureTree()
         {
             TreeView featureTree = new TreeView();
             XmlNodeList features = doc.GetElementsByTagName("Features");
+            // The list is emptied first so a load replaces the previous project's features.
+            ApplicationManager.GetApplicationManager().Properties.Features.Clear();
             foreach (XmlElement element in features[0].ChildNodes)
             {
                 string name = element.Attributes["name"].Value;
                 TreeNode treeNode = new TreeNode(name);
                 featureTree.Nodes.Add(treeNode);
-                // Appends to the existing list without clearing it, so names already there stay.
                 ApplicationManager.GetApplicationManager().Properties.Features.Add(new Feature(name));
                 foreach (XmlElement childElement in element.ChildNodes)
                 {
@@ -181,12 +182,13 @@ namespace RalneZa
         }
 
         /// <summary>
-        /// Nested features are added only to the tree and not to the properties' feature list.
+        /// Nested features are added to the tree and to the properties' feature list.
         /// </summary>
         private void CreateFeatureNodes(TreeNode node, XmlElement xmlElement)
         {
             TreeNode featureNode = new TreeNode(xmlElement.Attributes["name"].Value);
             node.Nodes.Add(featureNode);
+            ApplicationManager.GetApplicationManager().Properties.Features.Add(new Feature(featureNode.Text));
             if (xmlElement.ChildNodes.Count > 0)
             {
                 foreach (XmlElement childElement in xmlElement.ChildNodes)

@@ -178,8 +178,7 @@ namespace RalneZa
 			if(treeView == null || treeView.Nodes == null)
 				return;
 
-			// The feature hierarchy is saved by name only, nested to any depth. This keeps more
-			// levels than the WiX generator emits.
+			// The feature hierarchy is saved by name only, nested to any depth.
 			foreach(TreeNode t in treeView.Nodes)
 			{
 				XmlElement node = doc.CreateElement("Feature");

@@ -181,9 +181,9 @@ namespace RalneZa
 
 			comapnyDir.SetAttribute("Id", companyname);
 			comapnyDir.SetAttribute("Name", companyname);
-            // LongName is added only when the original name is longer than 8 characters. The check
-            // uses the original length, before spaces are replaced.
-            if (properties.Manufacturer.Length > 8) comapnyDir.SetAttribute("LongName", properties.Manufacturer);
+            // LongName is added whenever the short name differs from the original, so a name with
+            // a space keeps it.
+            if (!companyname.Equals(properties.Manufacturer)) comapnyDir.SetAttribute("LongName", properties.Manufacturer);
 			XmlElement productDir = doc.CreateElement("Directory");
 			productDir.SetAttribute("Id", "INSTALLDIR");
 			string productname = properties.ProductName.Replace(' ', '_');
@@ -196,7 +196,7 @@ namespace RalneZa
 			productDir.SetAttribute("Name", productname);
             // The INSTALLDIR Id is fixed because the feature's ConfigurableDirectory refers to it
             // by name.
-            if (properties.ProductName.Length > 8) productDir.SetAttribute("LongName", properties.ProductName);
+            if (!productname.Equals(properties.ProductName)) productDir.SetAttribute("LongName", properties.ProductName);
 			//Add file and dir
 			foreach(ApplicationDirectoryNode appnode in applicationDirectory.Nodes)
 			{
@@ -220,13 +220,11 @@ namespace RalneZa
 
 			XmlElement programMenuDir = doc.CreateElement("Directory");
 			programMenuDir.SetAttribute("Id", "ProgramMenuDir");
-			// This uses a strict less-than test, unlike the greater-than-8 tests above. A name of
-			// exactly 8 characters therefore takes the else branch; Remove(8, 0) leaves it
-			// unchanged and LongName is still set.
-			if(properties.ProductName.Length < 8) programMenuDir.SetAttribute("Name", properties.ProductName);
+			// The short name is the install folder's one, spaces replaced and cut to 8 characters.
+			if(productname.Equals(properties.ProductName)) programMenuDir.SetAttribute("Name", properties.ProductName);
             else
             {
-                programMenuDir.SetAttribute("Name", properties.ProductName.Remove(8, properties.ProductName.Length - 8));
+                programMenuDir.SetAttribute("Name", productname);
                 programMenuDir.SetAttribute("LongName", properties.ProductName);
             }
 
@@ -257,12 +255,18 @@ namespace RalneZa
 			compNode.SetAttribute("Id", "F"+((Component)node.Content).ID.Replace('-', '_'));
 			compNode.SetAttribute("Guid", Guid.NewGuid().ToString());
 
-			string actualName = node.Text.Replace(' ', '_');
-			string name = actualName;
-            
-            if (name.Length > 8)
+			// The long name is the file's own; only the short name has its spaces replaced.
+			string actualName = node.Text;
+			string name = actualName.Replace(' ', '_');
+			string stem = Path.GetFileNameWithoutExtension(name);
+			string extension = Path.GetExtension(name);
+
+            if (stem.Length > 8 || extension.Length > 4 || stem.Contains("."))
             {
-                name = name.Remove(8, name.Length - 8);
+                // An 8.3 name: up to three letters of the extension stay, and the stem ends in "~"
+                // and the node's place among its siblings, which no other file there shares.
+                string place = "~" + node.Index;
+                name = stem.Replace('.', '_').Substring(0, Math.Min(stem.Length, 8 - place.Length)) + place + extension.Substring(0, Math.Min(extension.Length, 4));
             }
 
 			XmlElement fileNode = doc.CreateElement("File");
@@ -359,22 +363,22 @@ namespace RalneZa
 			TreeView applicationDirectory, TreeView featureTree)
 		{			
 			XmlElement featuresNode = doc.CreateElement("Feature");
-			featuresNode.SetAttribute("Id", "Fea"+Guid.NewGuid().ToString().Replace('-', '_'));
+			// A feature Id holds at most 38 characters: "Fea" and a GUID's 32 digits.
+			featuresNode.SetAttribute("Id", "Fea"+Guid.NewGuid().ToString("N"));
 			featuresNode.SetAttribute("Title", properties.ProductName);
 			featuresNode.SetAttribute("Description", properties.Description);
 			featuresNode.SetAttribute("Display", "expand");
 			featuresNode.SetAttribute("Level", "1");
 			featuresNode.SetAttribute("ConfigurableDirectory", "INSTALLDIR");
 
-			// Each top-level node of the feature tree becomes a child Feature. Nested feature
-			// nodes are not read here.
+			// Each top-level node of the feature tree becomes a child Feature, and its nested nodes
+			// Features inside it.
 			for(int i=0; i<featureTree.Nodes.Count; i++)
 			{
 				TreeNode featureNode = featureTree.Nodes[i];
 				XmlElement mainFeature = doc.CreateElement("Feature");
-				// A new GUID is appended so the Id stays unique even when two features share the
-				// same text.
-				mainFeature.SetAttribute("Id", featureNode.Text.Replace(' ', '_')+Guid.NewGuid().ToString().Replace('-', '_'));
+				// A new GUID keeps the Id unique even when two features share the same text.
+				mainFeature.SetAttribute("Id", "Fea"+Guid.NewGuid().ToString("N"));
 				mainFeature.SetAttribute("Title", featureNode.Text);
 				mainFeature.SetAttribute("Level", "1");
 
@@ -391,11 +395,36 @@ namespace RalneZa
 						AddComponentRef(node, mainFeature);
 					}
 				}
-		
+
+				AddChildFeatures(featureNode, mainFeature, applicationDirectory);
 				featuresNode.AppendChild(mainFeature);
 			}
 			
 			return featuresNode;
+		}
+
+		/// <summary>
+		/// Adds a Feature for each nested feature node, to any depth, with the
+		/// ComponentRefs of the files that name it
+		/// </summary>
+		private static void AddChildFeatures(TreeNode featureNode, XmlElement parentFeature, TreeView applicationDirectory)
+		{
+			foreach(TreeNode childNode in featureNode.Nodes)
+			{
+				XmlElement childFeature = doc.CreateElement("Feature");
+				childFeature.SetAttribute("Id", "Fea"+Guid.NewGuid().ToString("N"));
+				childFeature.SetAttribute("Title", childNode.Text);
+				childFeature.SetAttribute("Level", "1");
+
+				foreach(ApplicationDirectoryNode node in applicationDirectory.Nodes)
+				{
+					if(node.Type == ApplicationDirNodeType.Directory) DirectoryFiles(node, childFeature);
+					if(node.Type == ApplicationDirNodeType.File) AddComponentRef(node, childFeature);
+				}
+
+				AddChildFeatures(childNode, childFeature, applicationDirectory);
+				parentFeature.AppendChild(childFeature);
+			}
 		}
 
 		/// <summary>

@@ -1,4 +1,7 @@
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace RalneZa.Tests
@@ -49,6 +52,38 @@ namespace RalneZa.Tests
             Assert.Equal("licence", File.ReadAllText(Path.Combine(Globals.WixFolder, "License.rtf")));
             Assert.Contains(source, File.ReadAllText(properties.OutputFile));
             Assert.Contains("Information: Package created: " + properties.OutputFile, TestSupport.Log);
+        }
+
+        [Fact]
+        public void SourceHasShortNamesLongNamesAndFeatureIdsThatWixTakes()
+        {
+            string temp = NewBuildableProject(out _);
+            ApplicationManager manager = ApplicationManager.GetApplicationManager();
+            manager.Properties.Manufacturer = "Acme Co";
+            manager.FeatureTree.Nodes[0].Nodes.Add("Extras");
+            manager.Properties.Features.Add(new Feature("Extras"));
+            TreeNode bin = manager.ApplicationTree.Nodes[0];
+            foreach (string name in new[] { "My Tool.exe", "documentation1.txt", "documentation2.txt" })
+            {
+                File.WriteAllText(Path.Combine(temp, name), name);
+                ApplicationDirectoryNode file = new ApplicationDirectoryNode(ApplicationDirNodeType.File, Path.Combine(temp, name));
+                ((Component)file.Content).Feature = "Extras";
+                bin.Nodes.Add(file);
+            }
+
+            WixManager.Compile();
+
+            XmlDocument wxs = new XmlDocument();
+            wxs.Load(Globals.WixFile);
+            foreach (XmlElement named in wxs.SelectNodes("//Directory[@Id!='TARGETDIR'] | //File | //Shortcut"))
+            {
+                Assert.Matches(@"^[^ .]{1,8}(\.[^ .]{1,3})?$", named.GetAttribute("Name"));
+            }
+            string[] shortNames = wxs.SelectNodes("//Directory[@LongName='bin']/Component/File/@Name").Cast<XmlNode>().Select(n => n.Value).ToArray();
+            Assert.Equal(4, shortNames.Distinct().Count());
+            Assert.NotNull(wxs.SelectSingleNode("//File[@LongName='My Tool.exe']"));
+            Assert.All(wxs.SelectNodes("//Feature/@Id").Cast<XmlNode>(), id => Assert.InRange(id.Value.Length, 1, 38));
+            Assert.Equal(3, wxs.SelectNodes("//Feature[@Title='Main']/Feature[@Title='Extras']/ComponentRef").Count);
         }
 
         [Fact]

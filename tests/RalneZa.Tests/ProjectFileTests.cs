@@ -32,6 +32,7 @@ namespace RalneZa.Tests
             new SaveProject().Save(project);
             manager.Load();
             new LoadProject().Load(project);
+            new LoadProject().Load(project);
 
             properties = manager.Properties;
             Assert.Equal("Example App", properties.ProductName);
@@ -39,7 +40,7 @@ namespace RalneZa.Tests
             Assert.Equal(UIType.InstallDirectory, properties.UserInterfaceType);
             Assert.True(properties.FeatureEnabled);
             Assert.True(properties.ProductNameAsFeature);
-            Assert.Equal("Docs", Assert.Single(properties.Features).Name);
+            Assert.Equal(new[] { "Docs", "Extras" }, properties.Features.ConvertAll(f => f.Name));
             Assert.Equal("Extras", manager.FeatureTree.Nodes[0].Nodes[0].Text);
             TreeNode loaded = manager.ApplicationTree.Nodes[0].Nodes[0].Nodes[0];
             Assert.Equal("bin/docs/readme.txt", loaded.FullPath.Replace('\\', '/'));
