@@ -37,7 +37,7 @@ namespace RalneZa
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.renameToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-            this.exandToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.expandToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.collapseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.applyFeatureToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1.Panel1.SuspendLayout();
@@ -161,7 +161,7 @@ namespace RalneZa
             this.renameToolStripMenuItem,
             this.applyFeatureToolStripMenuItem,
             this.toolStripSeparator3,
-            this.exandToolStripMenuItem,
+            this.expandToolStripMenuItem,
             this.collapseToolStripMenuItem});
             this.contextMenuStrip.Name = "contextMenuStrip";
             this.contextMenuStrip.Size = new System.Drawing.Size(153, 220);
@@ -216,12 +216,12 @@ namespace RalneZa
             this.toolStripSeparator3.Name = "toolStripSeparator3";
             this.toolStripSeparator3.Size = new System.Drawing.Size(149, 6);
             // 
-            // exandToolStripMenuItem
+            // expandToolStripMenuItem
             // 
-            this.exandToolStripMenuItem.Name = "exandToolStripMenuItem";
-            this.exandToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.exandToolStripMenuItem.Text = "Exand";
-            this.exandToolStripMenuItem.Click += new System.EventHandler(this.exandToolStripMenuItem_Click);
+            this.expandToolStripMenuItem.Name = "expandToolStripMenuItem";
+            this.expandToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.expandToolStripMenuItem.Text = "Exand";
+            this.expandToolStripMenuItem.Click += new System.EventHandler(this.expandToolStripMenuItem_Click);
             // 
             // collapseToolStripMenuItem
             // 
@@ -268,7 +268,7 @@ namespace RalneZa
         private System.Windows.Forms.ToolStripMenuItem addFileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem deleteFileToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripMenuItem exandToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem expandToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem collapseToolStripMenuItem;
         private System.Windows.Forms.ImageList imageList;
         private System.Windows.Forms.Panel panelApplicationDir;

@@ -123,7 +123,7 @@ namespace RalneZa
             this.DeleteNode();
         }
 
-        private void exandToolStripMenuItem_Click(object sender, EventArgs e)
+        private void expandToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.treeViewApplicationDir.SelectedNode.Expand();
         }
@@ -395,13 +395,13 @@ namespace RalneZa
         /// otherwise the parent's children. The node itself is skipped so that it keeps its own
         /// name.
         /// </summary>
-        private bool FolderExists(TreeNode treeNode, string p)
+        private bool FolderExists(TreeNode treeNode, string name)
         {
             if (treeNode.Parent == null)
             {
                 foreach (TreeNode node in this.treeViewApplicationDir.Nodes)
                 {
-                    if (node != treeNode && node.Text.Equals(p,StringComparison.OrdinalIgnoreCase))
+                    if (node != treeNode && node.Text.Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         return true;
                     }
@@ -409,11 +409,11 @@ namespace RalneZa
             }
             else
             {
-                TreeNode ParentNode = treeNode.Parent;
+                TreeNode parentNode = treeNode.Parent;
 
-                foreach (TreeNode node in ParentNode.Nodes)
+                foreach (TreeNode node in parentNode.Nodes)
                 {
-                    if (node != treeNode && node.Text.Equals(p, StringComparison.OrdinalIgnoreCase))
+                    if (node != treeNode && node.Text.Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         return true;
                     }

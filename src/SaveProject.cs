@@ -95,29 +95,29 @@ namespace RalneZa
 			if(treeView == null || treeView.Nodes == null)
 				return;
 
-			foreach(ApplicationDirectoryNode t in treeView.Nodes)
+			foreach(ApplicationDirectoryNode appNode in treeView.Nodes)
 			{
 				// The element stays null for a node that is neither Directory nor File.
 				// AppendChild then throws on the null.
 				XmlElement element= null;
 
-				if(t.Type == ApplicationDirNodeType.Directory)
+				if(appNode.Type == ApplicationDirNodeType.Directory)
 				{
 					element = doc.CreateElement("Directory");
 			
-					element.SetAttribute("name", t.Text);
+					element.SetAttribute("name", appNode.Text);
 
 				}
-				else if(t.Type == ApplicationDirNodeType.File)
+				else if(appNode.Type == ApplicationDirNodeType.File)
 				{
 					element = doc.CreateElement("File");
 					
-					Component component = t.Content as Component;
+					Component component = appNode.Content as Component;
 
 					// Files keep their component ID so the generated WiX component and
 					// ComponentRef Ids can be rebuilt from it after a reload.
 					element.SetAttribute("ID", component.ID);
-					element.SetAttribute("name", t.Text);
+					element.SetAttribute("name", appNode.Text);
 					element.SetAttribute("desktop", component.CreateDesktopShortcut.ToString());
 					element.SetAttribute("menu", component.CreateMenuShortcut.ToString());
 					element.SetAttribute("feature", component.Feature);
@@ -127,7 +127,7 @@ namespace RalneZa
 
 				approot.AppendChild(element);
 				
-				foreach(ApplicationDirectoryNode childNode in t.Nodes)
+				foreach(ApplicationDirectoryNode childNode in appNode.Nodes)
 				{
 					AppendAppChildNode(childNode, element);
 				}
@@ -179,13 +179,13 @@ namespace RalneZa
 				return;
 
 			// The feature hierarchy is saved by name only, nested to any depth.
-			foreach(TreeNode t in treeView.Nodes)
+			foreach(TreeNode featureNode in treeView.Nodes)
 			{
 				XmlElement node = doc.CreateElement("Feature");
-				node.SetAttribute("name", t.Text);
+				node.SetAttribute("name", featureNode.Text);
 				featureRoot.AppendChild(node);
 
-				foreach(TreeNode childNode in t.Nodes)
+				foreach(TreeNode childNode in featureNode.Nodes)
 				{
 					AppendFeatureChildNode(childNode, node);
 				}
@@ -200,9 +200,9 @@ namespace RalneZa
 			
 			if(childNode.Nodes.Count > 0)
 			{
-				foreach(TreeNode appNode in childNode.Nodes)
+				foreach(TreeNode featureNode in childNode.Nodes)
 				{
-					AppendFeatureChildNode(appNode, node);
+					AppendFeatureChildNode(featureNode, node);
 				}
 			}
 		}

@@ -36,8 +36,8 @@ namespace RalneZa
 			// emitted a component with the matching "F" + ID.
 			productNode.AppendChild(CreateDirectoryNode(manager.Properties, manager.ApplicationTree));
 			productNode.AppendChild(CreateFeatureNode(manager.Properties, manager.ApplicationTree, manager.FeatureTree));
-			productNode.AppendChild(CreateUiRef1Node(manager));
-			productNode.AppendChild(CreateUiRef2Node());
+			productNode.AppendChild(CreateUserInterfaceRefNode(manager));
+			productNode.AppendChild(CreateErrorProgressTextRefNode());
 			//Create Properties file if it does not exist
 			if(!File.Exists(Globals.WixFile))
 			{
@@ -167,7 +167,7 @@ namespace RalneZa
 			progFilesDir.SetAttribute("Id", "ProgramFilesFolder");
 			progFilesDir.SetAttribute("Name", "PFiles");
 			
-			XmlElement comapnyDir = doc.CreateElement("Directory");
+			XmlElement companyDir = doc.CreateElement("Directory");
 			// Spaces become underscores and the name is cut to 8 characters to form the short
 			// name. For example, "Acme Tools Ltd" becomes "Acme_Too". This value is also used as
 			// the directory Id, so two manufacturers that share the first 8 characters give the
@@ -179,11 +179,11 @@ namespace RalneZa
                 companyname = companyname.Remove(8, companyname.Length - 8);
             }
 
-			comapnyDir.SetAttribute("Id", companyname);
-			comapnyDir.SetAttribute("Name", companyname);
+			companyDir.SetAttribute("Id", companyname);
+			companyDir.SetAttribute("Name", companyname);
             // LongName is added whenever the short name differs from the original, so a name with
             // a space keeps it.
-            if (!companyname.Equals(properties.Manufacturer)) comapnyDir.SetAttribute("LongName", properties.Manufacturer);
+            if (!companyname.Equals(properties.Manufacturer)) companyDir.SetAttribute("LongName", properties.Manufacturer);
 			XmlElement productDir = doc.CreateElement("Directory");
 			productDir.SetAttribute("Id", "INSTALLDIR");
 			string productname = properties.ProductName.Replace(' ', '_');
@@ -210,8 +210,8 @@ namespace RalneZa
 				}
 			}
 			
-			comapnyDir.AppendChild(productDir);
-			progFilesDir.AppendChild(comapnyDir);
+			companyDir.AppendChild(productDir);
+			progFilesDir.AppendChild(companyDir);
 			
 			//Program menu node
 			XmlElement programMenuFolder = doc.CreateElement("Directory");
@@ -282,30 +282,30 @@ namespace RalneZa
 			// The code above has already cast Content to Component, so the as-cast here gives the
 			// same object. A non-Component Content would already have thrown.
 			Component component = node.Content as Component;
-			XmlElement desktopShortcut;
+			XmlElement shortcut;
 
 			if(component.CreateDesktopShortcut)
 			{
-				desktopShortcut = doc.CreateElement("Shortcut");
-				desktopShortcut.SetAttribute("Id", "menu"+count);
-				desktopShortcut.SetAttribute("Directory", "DesktopFolder");
+				shortcut = doc.CreateElement("Shortcut");
+				shortcut.SetAttribute("Id", "menu"+count);
+				shortcut.SetAttribute("Directory", "DesktopFolder");
                 
-				desktopShortcut.SetAttribute("Name", name);
-				desktopShortcut.SetAttribute("LongName", actualName);
+				shortcut.SetAttribute("Name", name);
+				shortcut.SetAttribute("LongName", actualName);
 
-				fileNode.AppendChild(desktopShortcut);
+				fileNode.AppendChild(shortcut);
 			}
 
 			if(component.CreateMenuShortcut)
 			{
-				desktopShortcut = doc.CreateElement("Shortcut");
-				desktopShortcut.SetAttribute("Id", "desk"+count);
-				desktopShortcut.SetAttribute("Directory", "ProgramMenuDir");
+				shortcut = doc.CreateElement("Shortcut");
+				shortcut.SetAttribute("Id", "desk"+count);
+				shortcut.SetAttribute("Directory", "ProgramMenuDir");
                 
-				desktopShortcut.SetAttribute("Name", name);
-				desktopShortcut.SetAttribute("LongName", actualName);
+				shortcut.SetAttribute("Name", name);
+				shortcut.SetAttribute("LongName", actualName);
 
-				fileNode.AppendChild(desktopShortcut);
+				fileNode.AppendChild(shortcut);
 			}			
 
 			compNode.AppendChild(fileNode);
@@ -470,9 +470,9 @@ namespace RalneZa
 		}
 
 		/// <summary>
-		///Generate UIRef1 Node of the document.
+		/// Generate the UIRef node of the chosen user interface type.
 		/// </summary>
-		public static XmlElement CreateUiRef1Node(ApplicationManager manager)
+		public static XmlElement CreateUserInterfaceRefNode(ApplicationManager manager)
 		{
 			XmlElement uiRefNode = doc.CreateElement("UIRef");
 
@@ -495,9 +495,9 @@ namespace RalneZa
 		}
 
 		/// <summary>
-		///Generate UIRef2 Node of the document.
+		/// Generate the UIRef node of the error and progress texts.
 		/// </summary>
-		public static XmlElement CreateUiRef2Node()
+		public static XmlElement CreateErrorProgressTextRefNode()
 		{
 			XmlElement uiRefNode = doc.CreateElement("UIRef");
 			uiRefNode.SetAttribute("Id","WixUI_ErrorProgressText");

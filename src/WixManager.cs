@@ -24,7 +24,7 @@ namespace RalneZa
             bool application = ValidateApplicationDir();
             bool menu = ValidateProjectMenu();
             bool registry = ValidateRegistry();
-            bool other = VidateOtherOptions();
+            bool other = ValidateOtherOptions();
             
             // The other-options result counts only once the main checks have passed.
             if (!(properties && menu && application && registry)) return false;
@@ -206,7 +206,7 @@ namespace RalneZa
             return true;
         }
 
-        private static bool VidateOtherOptions()
+        private static bool ValidateOtherOptions()
         {
             // Missing dialog images are logged as an error but still return true, so this check
             // reports without blocking the build.
