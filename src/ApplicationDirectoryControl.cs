@@ -24,7 +24,7 @@ namespace RalneZa
 
             // Menu items are matched by their display text. These strings, including "Exand", must
             // match the Text values set in the designer exactly.
-            if (((ApplicationDirectoryNode)e.Node).Type == ApplicationDirNodeType.File)
+            if (appNode.Type == ApplicationDirNodeType.File)
             {
                 for (int i = 0; i < this.contextMenuStrip.Items.Count; i++)
                 {
@@ -88,7 +88,7 @@ namespace RalneZa
             {
                 // SelectedImageIndex belongs to the whole tree, not to one node. It is reset on
                 // each selection: 0 is the folder image and 1 is the file image in imageList.
-                this.propertyGrid.SelectedObject = (Component)appNode.Content;
+                this.propertyGrid.SelectedObject = appNode.Content;
                 this.treeViewApplicationDir.SelectedImageIndex = 1;
             }
             else

@@ -109,9 +109,9 @@ namespace RalneZa
                     // FormatException for other text.
                     component.CreateDesktopShortcut = Convert.ToBoolean(node.Attributes["desktop"].Value);
                     component.CreateMenuShortcut = Convert.ToBoolean(node.Attributes["menu"].Value);
-                    component.Feature = Convert.ToString(node.Attributes["feature"].Value);
-                    component.Source = Convert.ToString(node.Attributes["src"].Value);
-                    component.ID = Convert.ToString(node.Attributes["ID"].Value);
+                    component.Feature = node.Attributes["feature"].Value;
+                    component.Source = node.Attributes["src"].Value;
+                    component.ID = node.Attributes["ID"].Value;
                     appDirectory.Content = component;
                     // Image index 1 marks file nodes; directories keep the default image.
                     appDirectory.ImageIndex = 1;
@@ -141,9 +141,9 @@ namespace RalneZa
                 Component component = new Component();
                 component.CreateDesktopShortcut = Convert.ToBoolean(xmlElement.Attributes["desktop"].Value);
                 component.CreateMenuShortcut = Convert.ToBoolean(xmlElement.Attributes["menu"].Value);
-                component.Feature = Convert.ToString(xmlElement.Attributes["feature"].Value);
-                component.Source = Convert.ToString(xmlElement.Attributes["src"].Value);
-                component.ID = Convert.ToString(xmlElement.Attributes["ID"].Value);
+                component.Feature = xmlElement.Attributes["feature"].Value;
+                component.Source = xmlElement.Attributes["src"].Value;
+                component.ID = xmlElement.Attributes["ID"].Value;
                 appDirectory.Content = component;
                 appDirectory.ImageIndex = 1;
             }

@@ -25,8 +25,7 @@ namespace RalneZa
                 CreateWixFolder();
             }
             // Load runs before the form is built so the form can show the loaded state.
-            ApplicationManager applicationsManagementUi =  ApplicationManager.GetApplicationManager();
-            applicationsManagementUi.Load();
+            ApplicationManager.GetApplicationManager().Load();
             Application.Run(new MainForm());
         }
 

@@ -249,10 +249,11 @@ namespace RalneZa
 		/// <param name="productDir">The parent directory element</param>
 		private static void AddFile(ApplicationDirectoryNode node, XmlElement productDir)
 		{
+			Component component = (Component)node.Content;
 			XmlElement compNode = doc.CreateElement("Component");
 			// The component Id is "F" plus the component ID with dashes turned into underscores.
 			// AddComponentRef builds the same string, so the two formats must stay identical.
-			compNode.SetAttribute("Id", "F"+((Component)node.Content).ID.Replace('-', '_'));
+			compNode.SetAttribute("Id", "F"+component.ID.Replace('-', '_'));
 			compNode.SetAttribute("Guid", Guid.NewGuid().ToString());
 
 			// The long name is the file's own; only the short name has its spaces replaced.
@@ -276,12 +277,9 @@ namespace RalneZa
 			fileNode.SetAttribute("Name", name);
 			fileNode.SetAttribute("LongName", actualName);
 			fileNode.SetAttribute("DiskId", "1");
-			fileNode.SetAttribute("Source", ((Component)node.Content).Source);
+			fileNode.SetAttribute("Source", component.Source);
 			fileNode.SetAttribute("Vital", "yes");
 
-			// The code above has already cast Content to Component, so the as-cast here gives the
-			// same object. A non-Component Content would already have thrown.
-			Component component = node.Content as Component;
 			XmlElement shortcut;
 
 			if(component.CreateDesktopShortcut)
@@ -464,7 +462,7 @@ namespace RalneZa
 			// Feature matches no feature title gets no ComponentRef.
 			if(component.Feature.Equals(title))
 			{
-				compRef.SetAttribute("Id", "F"+((Component)appNode.Content).ID.Replace('-', '_'));
+				compRef.SetAttribute("Id", "F"+component.ID.Replace('-', '_'));
 				feature.AppendChild(compRef);
 			}
 		}
