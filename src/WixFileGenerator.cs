@@ -371,9 +371,20 @@ namespace RalneZa
 
 			// Each top-level node of the feature tree becomes a child Feature, and its nested nodes
 			// Features inside it.
-			for(int i=0; i<featureTree.Nodes.Count; i++)
+			AddChildFeatures(featureTree.Nodes, featuresNode, applicationDirectory);
+			
+			return featuresNode;
+		}
+
+		/// <summary>
+		/// Adds a Feature for each feature node, and for its nested nodes to any depth, with the
+		/// ComponentRefs of the files that name it
+		/// </summary>
+		private static void AddChildFeatures(TreeNodeCollection featureNodes, XmlElement parentFeature, TreeView applicationDirectory)
+		{
+			for(int i=0; i<featureNodes.Count; i++)
 			{
-				TreeNode featureNode = featureTree.Nodes[i];
+				TreeNode featureNode = featureNodes[i];
 				XmlElement mainFeature = doc.CreateElement("Feature");
 				// A new GUID keeps the Id unique even when two features share the same text.
 				mainFeature.SetAttribute("Id", "Fea"+Guid.NewGuid().ToString("N"));
@@ -394,34 +405,8 @@ namespace RalneZa
 					}
 				}
 
-				AddChildFeatures(featureNode, mainFeature, applicationDirectory);
-				featuresNode.AppendChild(mainFeature);
-			}
-			
-			return featuresNode;
-		}
-
-		/// <summary>
-		/// Adds a Feature for each nested feature node, to any depth, with the
-		/// ComponentRefs of the files that name it
-		/// </summary>
-		private static void AddChildFeatures(TreeNode featureNode, XmlElement parentFeature, TreeView applicationDirectory)
-		{
-			foreach(TreeNode childNode in featureNode.Nodes)
-			{
-				XmlElement childFeature = doc.CreateElement("Feature");
-				childFeature.SetAttribute("Id", "Fea"+Guid.NewGuid().ToString("N"));
-				childFeature.SetAttribute("Title", childNode.Text);
-				childFeature.SetAttribute("Level", "1");
-
-				foreach(ApplicationDirectoryNode node in applicationDirectory.Nodes)
-				{
-					if(node.Type == ApplicationDirNodeType.Directory) DirectoryFiles(node, childFeature);
-					if(node.Type == ApplicationDirNodeType.File) AddComponentRef(node, childFeature);
-				}
-
-				AddChildFeatures(childNode, childFeature, applicationDirectory);
-				parentFeature.AppendChild(childFeature);
+				AddChildFeatures(featureNode.Nodes, mainFeature, applicationDirectory);
+				parentFeature.AppendChild(mainFeature);
 			}
 		}
 
